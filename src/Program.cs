@@ -9,6 +9,7 @@ namespace InstallCertificate
     {
         static void InstallCertificate(string cerFileName)
         {
+            X509Store store = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
             try
             {
                 // This message is written before loading, so it appears even when the file then
@@ -16,7 +17,6 @@ namespace InstallCertificate
                 Console.WriteLine(String.Format("Installed certificate: {0}", cerFileName));
 
                 X509Certificate2 certificate=new X509Certificate2(cerFileName);
-                X509Store store = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
                 store.Open(OpenFlags.ReadWrite);
 
                 // Only the serial number is matched, so a different certificate with the same
@@ -34,14 +34,15 @@ namespace InstallCertificate
                 {
                     Console.WriteLine("Certificate is already installed.");
                 }
-
-                // Skipped when an exception is thrown above, leaving the store open.
-                store.Close();
             }
             catch(Exception ex)
             {
                 Console.WriteLine(String.Format("Error: {0}", ex.Message));
                 Thread.Sleep(500);
+            }
+            finally
+            {
+                store.Close();
             }
 
         }
